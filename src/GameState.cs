@@ -1,0 +1,48 @@
+/// <summary>
+/// Values are positional; inserting a state renumbers those after it.
+/// </summary>
+public enum GameState
+{
+	GAMEFIRST,
+	GAMEPLAY,
+	GAMEMENU,
+	GAMESWITCHWEAPONS,
+	GAMESETTING,
+	GAMESHOP,
+	GAMEEQUIP,
+	GAMEPROFILE,
+	GAMEOVER,
+	GAMESTORE,
+	GAMEMAP,
+	GAMERECOMMAND,
+	GAMEMODE,
+	GAMEZOMBIELEVEL,
+	GAMEMSG,
+	GAMECOMPOSE,
+	GAMELUCKYSPINNER,
+	GAMEPAUSE,
+	GAMETUIJIAN,
+	GAMEABOUT,
+	GAMEREWARD,
+	GAMEFL,
+	/// <summary>
+	/// NONE is not zero; an unset GameState holds GAMEFIRST.
+	/// </summary>
+	NONE,
+	QMODE,
+	QEQUIPPED,
+	QWEAPONS,
+	QPROP,
+	QSUITE,
+	QMAP,
+	QZOMBIELEVEL,
+	QSHOP,
+	QSETTING,
+	QLUCK,
+	QPAUSE,
+	QAICOUNTSETTING,
+	QGAMEOVER,
+	QUPGRADE,
+	QUPGRADEDEFENSE,
+	QRANK
+}

@@ -1,0 +1,724 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// In-match HUD: ammo, props, cooldowns, minimap marker and sight controls.
+/// </summary>
+public class QPlay : MonoBehaviour
+{
+	public GameObject playObj;
+
+	public UISlider cameraFovS;
+
+	private float preCameraFovSV;
+
+	public GameObject backObj;
+
+	public GameObject switchObj;
+
+	public GameObject hideObj;
+
+	public GameObject nohideObj;
+
+	public UILabel gunClip;
+
+	public UILabel medicalCount;
+
+	public UILabel coinsCount;
+
+	public UILabel eggCount;
+
+	public UISlider bloodValue;
+
+	public UILabel gCount;
+
+	public UILabel killCount;
+
+	public UILabel rounds;
+
+	private Player playerScript;
+
+	public UISlicedSprite medicalSS;
+
+	public UISlicedSprite clipSS;
+
+	public UISlicedSprite gSS;
+
+	public UISlicedSprite eggSS;
+
+	private float timeS;
+
+	private float timeS2;
+
+	private float timeS3;
+
+	private float switchWTime;
+
+	public GameObject enemypoint;
+
+	public GameObject playerpoint;
+
+	public static Vector2 mapRBPos;
+
+	public static float yDistance;
+
+	public static float xDistance;
+
+	private Transform player;
+
+	public GameObject[] maps;
+
+	public GameObject egg;
+
+	public UISlider sjSlider;
+
+	public UISlider leftSlider;
+
+	private float eggStartCoolTime = -100f;
+
+	private float eggCoolTime = 60f;
+
+	private float eggCoolTime2 = 0.01f;
+
+	public UISprite eggCool;
+
+	public static float gStartCoolTime = -100f;
+
+	public static float gCoolTime = 10f;
+
+	private float gCoolTime2 = 0.1f;
+
+	public UISprite gCool;
+
+	public GameObject eggObj;
+
+	public GameObject snperIcon;
+
+	public UISlicedSprite genageSprite;
+
+	public GameObject ydObj;
+
+	private float showMapTime;
+
+	public void ShowSniperIcon(bool bshow)
+	{
+		this.snperIcon.SetActiveRecursively(bshow);
+	}
+
+	private void Start()
+	{
+		Messenger<bool>.AddListener("ShowPlay", new Callback<bool>(this.ShowPlay));
+		Messenger.AddListener("updatePlayData", new Callback(this.updatePlayData));
+		Messenger<string>.AddListener("ResponsePlayBtn", new Callback<string>(this.ResponsePlayBtn));
+		this.preCameraFovSV = this.cameraFovS.sliderValue;
+		// fov = slider × (max − min) + min, so a slider value of 0.5 gives the midpoint.
+		GameData.fov = this.cameraFovS.sliderValue * (GameData.fovmax - GameData.fovmin) + GameData.fovmin;
+		// The minimap scale comes from the offset between the two markers as placed in the scene.
+		// The player marker's starting spot becomes the map's reference corner.
+		QPlay.yDistance = this.playerpoint.transform.localPosition.y - this.enemypoint.transform.localPosition.y;
+		QPlay.xDistance = this.playerpoint.transform.localPosition.x - this.enemypoint.transform.localPosition.x;
+		QPlay.mapRBPos.x = this.playerpoint.transform.localPosition.x;
+		QPlay.mapRBPos.y = this.playerpoint.transform.localPosition.y;
+	}
+
+	private void ShowMap()
+	{
+		// With radar off the player marker is hidden, and no position work is done.
+		if (!GameData.bRadar)
+		{
+			if (this.playerpoint.active)
+			{
+				this.playerpoint.SetActiveRecursively(false);
+			}
+			return;
+		}
+		if (!this.playerpoint.active)
+		{
+			this.playerpoint.SetActiveRecursively(true);
+		}
+		// Updates at most ten times a second.
+		if (Time.time - this.showMapTime <= 0.1f)
+		{
+			return;
+		}
+		this.showMapTime = Time.time;
+		// Columns 0 and 1 of mapWH are used as width and height, and column 3 as a vertical offset
+		// for the map centre.
+		Vector2 vector = new Vector2((float)GameData.mapWH[GameData.curMap - 1, 0], (float)GameData.mapWH[GameData.curMap - 1, 1]);
+		vector.x = (float)GameData.mapWH[GameData.curMap - 1, 0] * 0.5f;
+		vector.y = -((float)GameData.mapWH[GameData.curMap - 1, 1]) * 0.5f + (float)GameData.mapWH[GameData.curMap - 1, 3];
+		if (!this.player)
+		{
+			this.player = GameObject.FindGameObjectWithTag("Player").transform;
+		}
+		Vector3 position = this.player.position;
+		Vector2 vector2;
+		// X is mirrored, and world z maps to marker y.
+		vector2.x = vector.x - position.x;
+		vector2.y = position.z - vector.y;
+		Vector2 vector3;
+		// For example, with a width of 200, a player 50 units from centre and an xDistance of 100,
+		// the marker moves 25 units.
+		vector3.x = vector2.x / (float)GameData.mapWH[GameData.curMap - 1, 0] * QPlay.xDistance;
+		vector3.y = vector2.y / (float)GameData.mapWH[GameData.curMap - 1, 1] * QPlay.yDistance;
+		Vector3 vector4;
+		vector4.x = QPlay.mapRBPos.x - vector3.x;
+		vector4.y = QPlay.mapRBPos.y - vector3.y;
+		vector4.z = this.playerpoint.transform.localPosition.z;
+		this.playerpoint.transform.localPosition = vector4;
+		Vector3 eulerAngles = this.player.eulerAngles;
+		// Player yaw becomes the marker's roll, so it points where the player faces.
+		eulerAngles.z = -eulerAngles.y;
+		eulerAngles.x = this.playerpoint.transform.eulerAngles.x;
+		eulerAngles.y = this.playerpoint.transform.eulerAngles.y;
+		this.playerpoint.transform.eulerAngles = eulerAngles;
+	}
+
+	private void Update()
+	{
+		if (GameData.gameState != GameState.GAMEPLAY)
+		{
+			if (GameData.gameState == GameState.GAMEOVER)
+			{
+				// While the game is over, the slider keeps tracking the camera value.
+				this.sjSlider.sliderValue = TargetCamera.sliderValue;
+			}
+			return;
+		}
+		if (Player.bSight && !this.cameraFovS.gameObject.active)
+		{
+			this.cameraFovS.gameObject.SetActiveRecursively(true);
+			this.switchObj.gameObject.SetActiveRecursively(false);
+			this.backObj.gameObject.SetActiveRecursively(false);
+		}
+		else if (!Player.bSight && this.cameraFovS.gameObject.active)
+		{
+			this.cameraFovS.gameObject.SetActiveRecursively(false);
+			this.switchObj.gameObject.SetActiveRecursively(true);
+			this.backObj.gameObject.SetActiveRecursively(true);
+		}
+		// Three copies of the blink logic, each with its own timer, so the icons blink
+		// independently.
+		this.SSColor3(this.medicalSS, GameData.MedicalCP[0, 0]);
+		this.SSColor2(this.eggSS, GameData.DecoyCP[0, 0]);
+		if (GameData.curSelectedGun == 20)
+		{
+			this.SSColor(this.gSS, GameData.GrenadeCP[0, GameData.curSelectedProps[3]]);
+		}
+		else
+		{
+			this.SSColor(this.clipSS, GameData.gunsBulletsClip[GameData.curSelectedGun]);
+		}
+		GameMode curMode = GameData.curMode;
+		if (curMode != GameMode.ZombieMode)
+		{
+			if (this.sjSlider.enabled)
+			{
+				this.sjSlider.gameObject.SetActiveRecursively(false);
+			}
+		}
+		else
+		{
+			if (!this.sjSlider.enabled)
+			{
+				this.sjSlider.gameObject.SetActiveRecursively(true);
+			}
+			this.sjSlider.sliderValue = TargetCamera.sliderValue;
+		}
+		if (Time.time - QPlay.gStartCoolTime <= QPlay.gCoolTime)
+		{
+			if (!this.gCool.gameObject.active)
+			{
+				this.gCool.gameObject.SetActiveRecursively(true);
+			}
+			// Fill is 1 − elapsed × 0.1. With a 10 second cooldown, 4 seconds elapsed gives 0.6.
+			this.gCool.fillAmount = 1f - (Time.time - QPlay.gStartCoolTime) * this.gCoolTime2;
+		}
+		else if (this.gCool.gameObject.active)
+		{
+			this.gCool.gameObject.SetActiveRecursively(false);
+		}
+		if (Time.time - this.eggStartCoolTime <= this.eggCoolTime)
+		{
+			if (!this.eggCool.gameObject.active)
+			{
+				this.eggCool.gameObject.SetActiveRecursively(true);
+			}
+			// Fill is 1 − elapsed × 0.01, counted from the decoy throw.
+			this.eggCool.fillAmount = 1f - (Time.time - this.eggStartCoolTime) * this.eggCoolTime2;
+		}
+		else if (this.eggCool.gameObject.active)
+		{
+			this.eggCool.gameObject.SetActiveRecursively(false);
+		}
+	}
+
+	/// <summary>
+	/// With count zero or below, the sprite toggles between white and red every 0.5 seconds. Once
+	/// stock returns it is set back to white, but only if it has ever blinked (timer not zero).
+	/// </summary>
+	public void SSColor3(UISlicedSprite ss, int count)
+	{
+		if (count <= 0)
+		{
+			if (Time.time - this.timeS3 > 0.5f)
+			{
+				this.timeS3 = Time.time;
+				if (ss.color == Color.white)
+				{
+					ss.color = Color.red;
+				}
+				else
+				{
+					ss.color = Color.white;
+				}
+			}
+		}
+		else if (this.timeS3 != 0f)
+		{
+			ss.color = Color.white;
+		}
+	}
+
+	public void SSColor2(UISlicedSprite ss, int count)
+	{
+		if (count <= 0)
+		{
+			if (Time.time - this.timeS2 > 0.5f)
+			{
+				this.timeS2 = Time.time;
+				if (ss.color == Color.white)
+				{
+					ss.color = Color.red;
+				}
+				else
+				{
+					ss.color = Color.white;
+				}
+			}
+		}
+		else if (this.timeS2 != 0f)
+		{
+			ss.color = Color.white;
+		}
+	}
+
+	public void SSColor(UISlicedSprite ss, int count)
+	{
+		if (count <= 0)
+		{
+			if (Time.time - this.timeS > 0.5f)
+			{
+				this.timeS = Time.time;
+				if (ss.color == Color.white)
+				{
+					ss.color = Color.red;
+				}
+				else
+				{
+					ss.color = Color.white;
+				}
+			}
+		}
+		else if (this.timeS != 0f)
+		{
+			ss.color = Color.white;
+		}
+	}
+
+	/// <summary>
+	/// Handles HUD buttons by name. Unknown names do nothing.
+	/// </summary>
+	public void ResponsePlayBtn(string btnname)
+	{
+		if ("ReloadBtn".Equals(btnname))
+		{
+			Player.bPressedReloadBtn = true;
+		}
+		else if ("JumpBtn".Equals(btnname))
+		{
+			Player.bPressedJumpBtn = true;
+		}
+		else if ("SlightBtn".Equals(btnname))
+		{
+			Player.bPressedSightBtn = true;
+			bool flag = false;
+			// The gun counts as a sniper if its index appears in QWES.wpSniperIndex.
+			for (int i = 0; i < QWES.wpSniperIndex.Length; i++)
+			{
+				if (GameData.curSelectedGun == QWES.wpSniperIndex[i])
+				{
+					flag = true;
+				}
+			}
+			if (flag)
+			{
+				if (Player.bSight)
+				{
+					if (!this.playerScript)
+					{
+						this.playerScript = GameObject.FindGameObjectWithTag("Player").GetComponent<Player>();
+					}
+					if (this.playerScript.bSquat)
+					{
+						this.hideObj.SetActiveRecursively(true);
+						this.nohideObj.SetActiveRecursively(false);
+					}
+					else
+					{
+						this.hideObj.SetActiveRecursively(false);
+						this.nohideObj.SetActiveRecursively(true);
+					}
+				}
+				else
+				{
+					this.hideObj.SetActiveRecursively(false);
+					this.nohideObj.SetActiveRecursively(false);
+				}
+			}
+		}
+		else if ("BackBtn".Equals(btnname))
+		{
+			if (GameData.gameState == GameState.GAMEPLAY)
+			{
+				GameData.saveGunBullets();
+				Messenger.Broadcast("ShowQPause");
+			}
+		}
+		else if ("HideBtn".Equals(btnname))
+		{
+			this.hideObj.SetActiveRecursively(false);
+			this.nohideObj.SetActiveRecursively(true);
+			if (!this.playerScript)
+			{
+				this.playerScript = GameObject.FindGameObjectWithTag("Player").GetComponent<Player>();
+			}
+			if (this.playerScript)
+			{
+				this.playerScript.DoNoHide();
+			}
+		}
+		else if ("ShootBtn".Equals(btnname))
+		{
+			this.hideObj.SetActiveRecursively(true);
+			this.nohideObj.SetActiveRecursively(false);
+			if (!this.playerScript)
+			{
+				this.playerScript = GameObject.FindGameObjectWithTag("Player").GetComponent<Player>();
+			}
+			if (this.playerScript)
+			{
+				this.playerScript.DoHide();
+			}
+		}
+		else if ("SwitchBtn".Equals(btnname))
+		{
+			// A 1 second debounce. Switching is ignored after game over.
+			if (Time.time - this.switchWTime <= 1f || Player.bGameOver)
+			{
+				return;
+			}
+			this.switchWTime = Time.time;
+			this.hideObj.SetActiveRecursively(false);
+			this.nohideObj.SetActiveRecursively(true);
+			// Index 20 is the slot that "GenageBtn" switches to. In sniper and knife modes
+			// switching alternates between 20 and the sub gun; in other modes it alternates
+			// between the main and sub guns.
+			if (GameData.curSelectedGun == 20)
+			{
+				if (GameData.curMode == GameMode.SniperMode || GameData.curMode == GameMode.KnifeMode)
+				{
+					Messenger<int>.Broadcast("switchWeapon", GameData.curSelectedSubGun);
+				}
+				else
+				{
+					Messenger<int>.Broadcast("switchWeapon", GameData.curSelectedMainGun);
+				}
+			}
+			else if (GameData.curMode == GameMode.SniperMode || GameData.curMode == GameMode.KnifeMode)
+			{
+				Messenger<int>.Broadcast("switchWeapon", 20);
+			}
+			else
+			{
+				bool flag = false;
+				int[] mainGunIndex = QWES.mainGunIndex;
+				for (int i = 0; i < mainGunIndex.Length; i++)
+				{
+					int num = mainGunIndex[i];
+					if (GameData.curSelectedGun == num)
+					{
+						flag = true;
+					}
+				}
+				if (flag)
+				{
+					Messenger<int>.Broadcast("switchWeapon", GameData.curSelectedSubGun);
+				}
+				else
+				{
+					Messenger<int>.Broadcast("switchWeapon", GameData.curSelectedMainGun);
+				}
+			}
+			this.updatePlayData();
+		}
+		else if ("ClipBtn".Equals(btnname))
+		{
+			if (GameData.curSelectedGun != 20)
+			{
+				// Buy returns the amount granted, and 0 means nothing was bought.
+				int num2 = GameData.Buy(5, GameData.gunsBulletsPrice[GameData.curSelectedGun]);
+				if (num2 != 0)
+				{
+					GameData.saveGunBulletsClip(GameData.curSelectedGun, GameData.gunsBulletsClip[GameData.curSelectedGun] + num2);
+					this.updatePlayData();
+				}
+			}
+			else
+			{
+				int num3 = GameData.curSelectedProps[3];
+				int num4 = GameData.Buy(5, GameData.GrenadeCP[1, num3]);
+				if (num4 != 0)
+				{
+					GameData.savePropCount(3, num3, GameData.GrenadeCP[0, num3] + num4, true);
+					this.updatePlayData();
+				}
+			}
+		}
+		else if ("MedicalBtn".Equals(btnname))
+		{
+			UnityEngine.Debug.Log(Player.lifeValue);
+			if (GameData.MedicalCP[0, 0] > 0)
+			{
+				// At full health the medkit is not used.
+				if (Player.lifeValue >= 100)
+				{
+					return;
+				}
+				Messenger.Broadcast("DrinkMedkitSound");
+				// Heals 40, capped at 100, so 80 life becomes 100.
+				Player.lifeValue += 40;
+				if (Player.lifeValue > 100)
+				{
+					Player.lifeValue = 100;
+				}
+				// The stock is decremented first, and the new value is saved.
+				GameData.savePropCount(2, 0, --GameData.MedicalCP[0, 0], true);
+			}
+			else
+			{
+				int num5 = GameData.Buy(5, GameData.MedicalCP[1, 0]);
+				if (num5 != 0)
+				{
+					GameData.savePropCount(2, 0, GameData.MedicalCP[0, 0] + num5, true);
+				}
+			}
+			this.updatePlayData();
+		}
+		else if ("GenageBtn".Equals(btnname))
+		{
+			if (GameData.curSelectedGun != 20)
+			{
+				Messenger<int>.Broadcast("switchWeapon", 20);
+				this.updatePlayData();
+			}
+			else
+			{
+				int num6 = GameData.curSelectedProps[3];
+				int num7 = GameData.Buy(5, GameData.GrenadeCP[1, num6]);
+				if (num7 != 0)
+				{
+					GameData.savePropCount(3, num6, GameData.GrenadeCP[0, num6] + num7, true);
+					this.updatePlayData();
+				}
+			}
+		}
+		else if ("EggBtn".Equals(btnname))
+		{
+			if (GameData.DecoyCP[0, 0] <= 0)
+			{
+				int num8 = GameData.Buy(5, GameData.DecoyCP[1, 0]);
+				if (num8 != 0)
+				{
+					GameData.savePropCount(4, 0, GameData.DecoyCP[0, 0] + num8, true);
+					this.updatePlayData();
+				}
+			}
+			else
+			{
+				if (Time.time - this.eggStartCoolTime <= this.eggCoolTime)
+				{
+					return;
+				}
+				// The cooldown restarts even when a decoy already exists and none is thrown.
+				this.eggStartCoolTime = Time.time;
+				if (!Egg.bHasEgg)
+				{
+					Vector3 eulerAngles = GameSniper.playerController.eulerAngles;
+					// Pitch and roll are zeroed, so the decoy flies level along the player's
+					// heading.
+					eulerAngles.z = (eulerAngles.x = 0f);
+					GameObject gameObject = UnityEngine.Object.Instantiate(this.egg, GameSniper.playerController.position, Quaternion.Euler(eulerAngles.x, eulerAngles.y, eulerAngles.z)) as GameObject;
+					gameObject.rigidbody.AddForce(gameObject.transform.forward * 2500f);
+					GameData.savePropCount(4, 0, --GameData.DecoyCP[0, 0], true);
+					this.updatePlayData();
+				}
+			}
+		}
+	}
+
+	public void updatePlayData()
+	{
+		if (GameData.curSelectedGun == 20)
+		{
+			this.gunClip.text = string.Empty + 0;
+		}
+		else
+		{
+			this.gunClip.text = string.Concat(new object[]
+			{
+				string.Empty,
+				GameData.gunBullets[GameData.curSelectedGun],
+				"/",
+				GameData.gunsBulletsClip[GameData.curSelectedGun]
+			});
+		}
+		this.medicalCount.text = "X" + GameData.MedicalCP[0, 0];
+		this.coinsCount.text = string.Empty + GameData.coinCount;
+		this.eggCount.text = "X" + GameData.DecoyCP[0, 0];
+		// Life from 0 to 100 maps to a slider value from 0 to 1.
+		this.bloodValue.sliderValue = (float)Player.lifeValue * 0.01f;
+		this.gCount.text = "X" + GameData.GrenadeCP[0, GameData.curSelectedProps[3]];
+		GameMode curMode = GameData.curMode;
+		switch (curMode)
+		{
+		case GameMode.CompetitiveMode:
+		case GameMode.SniperMode:
+		case GameMode.KnifeMode:
+			this.killCount.text = string.Concat(new object[]
+			{
+				string.Empty,
+				GangsterQModeManager.killedCount,
+				"/",
+				GangsterQModeManager.gangstersCount
+			});
+			this.rounds.text = string.Empty + GangsterQModeManager.curWave;
+			break;
+		case GameMode.ZombieMode:
+			this.killCount.text = string.Concat(new object[]
+			{
+				string.Empty,
+				ZombieQModeManager.killedCount,
+				"/",
+				ZombieQModeManager.zombiesCount
+			});
+			this.rounds.text = string.Empty + ZombieQModeManager.curWave;
+			// Remaining fraction: 20 zombies with 5 killed gives 0.75.
+			this.leftSlider.sliderValue = (float)(ZombieQModeManager.zombiesCount - ZombieQModeManager.killedCount) / (float)ZombieQModeManager.zombiesCount;
+			break;
+		case GameMode.EliteMode:
+			this.killCount.text = string.Empty + EliteQModeManager.killedCount;
+			this.rounds.text = string.Empty + ZombieQModeManager.curWave;
+			break;
+		}
+		if (this.isJuji())
+		{
+			this.snperIcon.SetActiveRecursively(true);
+		}
+		else
+		{
+			this.snperIcon.SetActiveRecursively(false);
+		}
+		switch (GameData.curSelectedProps[3])
+		{
+		case 0:
+			this.genageSprite.spriteName = "Grenade1";
+			break;
+		case 1:
+			this.genageSprite.spriteName = "Grenade2";
+			break;
+		case 2:
+			this.genageSprite.spriteName = "Grenade3";
+			break;
+		// Any other grenade index shows the first sprite.
+		default:
+			this.genageSprite.spriteName = "Grenade1";
+			break;
+		}
+	}
+
+	public void HideYd()
+	{
+		this.ydObj.SetActive(false);
+	}
+
+	public void ShowPlay(bool bShowPlay)
+	{
+		if (bShowPlay)
+		{
+			GameData.saveSensitivityValue(GameData.sensitivityValue);
+			GameData.saveTerroristsIntelligent(GameData.terroristsIntelligent);
+			GameData.gameState = GameState.GAMEPLAY;
+			this.playObj.SetActiveRecursively(true);
+			this.hideObj.SetActiveRecursively(false);
+			this.nohideObj.SetActiveRecursively(true);
+			GameObject[] array = this.maps;
+			for (int i = 0; i < array.Length; i++)
+			{
+				GameObject gameObject = array[i];
+				gameObject.SetActiveRecursively(false);
+			}
+			this.enemypoint.SetActiveRecursively(false);
+			if (GameData.curMode != GameMode.ZombieMode)
+			{
+				this.eggObj.SetActiveRecursively(false);
+			}
+			this.recommandNextGun();
+			// The guide shows for the first three matches and hides after 6 seconds.
+			if (GameData.showYdCount < 3)
+			{
+				this.ydObj.SetActive(true);
+				GameData.saveShowYdCount(GameData.showYdCount + 1);
+				base.Invoke("HideYd", 6f);
+				UnityEngine.Debug.Log("GameData.showYdCount:" + GameData.showYdCount);
+			}
+			else
+			{
+				this.ydObj.SetActive(false);
+			}
+		}
+		else
+		{
+			this.playObj.SetActiveRecursively(false);
+		}
+	}
+
+	public void DoCameraFovS()
+	{
+		// Slider moves smaller than 0.05 are ignored, so the camera fov is not reset on every tiny
+		// drag.
+		if (Mathf.Abs(this.preCameraFovSV - this.cameraFovS.sliderValue) >= 0.05f)
+		{
+			GameData.fov = this.cameraFovS.sliderValue * 37f + GameData.fovmin;
+			this.preCameraFovSV = this.cameraFovS.sliderValue;
+			Camera.mainCamera.fov = GameData.fov;
+		}
+	}
+
+	private void recommandNextGun()
+	{
+	}
+
+	private bool isJuji()
+	{
+		bool result = false;
+		for (int i = 0; i < QWES.wpSniperIndex.Length; i++)
+		{
+			if (GameData.curSelectedGun == QWES.wpSniperIndex[i])
+			{
+				result = true;
+			}
+		}
+		return result;
+	}
+}
