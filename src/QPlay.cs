@@ -185,6 +185,7 @@ public class QPlay : MonoBehaviour
 			}
 			return;
 		}
+		this.ShowMap();
 		if (Player.bSight && !this.cameraFovS.gameObject.active)
 		{
 			this.cameraFovS.gameObject.SetActiveRecursively(true);

@@ -1,0 +1,25 @@
+using UnityEngine;
+
+/// <summary>
+/// Elite matches. Kills and rewards are counted by the match.
+/// </summary>
+public class EliteQModeManager : MonoBehaviour
+{
+	public static int killedCount;
+	public static int headshots;
+	public static float playTime;
+	public static int totalRewardCoins;
+
+	void Start()
+	{
+		Messenger.AddListener("startGame", startGame);
+	}
+
+	public void startGame()
+	{
+		killedCount = 0;
+		headshots = 0;
+		totalRewardCoins = 0;
+		playTime = Time.time;
+	}
+}

@@ -1,0 +1,30 @@
+using UnityEngine;
+
+/// <summary>
+/// Competitive, Sniper and Knife matches. Kills and rewards are counted by the match.
+/// </summary>
+public class GangsterQModeManager : MonoBehaviour
+{
+	public static int killedCount;
+	public static int headshots;
+	public static float playTime;
+	public static int totalRewardCoins;
+	public static int curWave;
+	public static int gangstersCount;
+
+	void Start()
+	{
+		Messenger.AddListener("startGame", startGame);
+	}
+
+	public void startGame()
+	{
+		killedCount = 0;
+		headshots = 0;
+		totalRewardCoins = 0;
+		curWave = 1;
+		playTime = Time.time;
+		// The count chosen in QAiCountSetting.
+		gangstersCount = GameData.terroristsCount;
+	}
+}
