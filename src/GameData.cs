@@ -268,15 +268,17 @@ public class GameData
 	/// </summary>
 	public static void ClearAll()
 	{
-		foreach (GameObject go in GameObject.FindGameObjectsWithTag("Egg"))
-		{
-			Object.Destroy(go);
-		}
+		DestroyTagged("Egg");
 	}
 
 	public static void ClearEffect()
 	{
-		foreach (GameObject go in GameObject.FindGameObjectsWithTag("Effect"))
+		DestroyTagged("Effect");
+	}
+
+	static void DestroyTagged(string tag)
+	{
+		foreach (GameObject go in GameObject.FindGameObjectsWithTag(tag))
 		{
 			Object.Destroy(go);
 		}
