@@ -9,6 +9,7 @@ public class EliteQModeManager : MonoBehaviour
 	public static int headshots;
 	public static float playTime;
 	public static int totalRewardCoins;
+	public static int curWave;
 
 	void Start()
 	{
@@ -20,6 +21,7 @@ public class EliteQModeManager : MonoBehaviour
 		killedCount = 0;
 		headshots = 0;
 		totalRewardCoins = 0;
+		curWave = 1;
 		playTime = Time.time;
 	}
 }

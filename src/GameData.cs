@@ -75,10 +75,15 @@ public class GameData
 	public static int[] curSelectedProps = new int[5];
 
 	/// <summary>
+	/// The life of a new pair of gloves or suit of armor: the matches it lasts.
+	/// </summary>
+	public static int propMaxLife = 5;
+
+	/// <summary>
 	/// Row 0 count, 1 price, 3 life, a column per kind.
 	/// </summary>
-	public static int[,] GlovesCP = { { 1, 0, 0 }, { 50, 80, 120 }, { 0, 0, 0 }, { 5, 5, 5 } };
-	public static int[,] ArmorCP = { { 1, 0, 0 }, { 60, 90, 130 }, { 0, 0, 0 }, { 5, 5, 5 } };
+	public static int[,] GlovesCP = { { 1, 0, 0 }, { 50, 80, 120 }, { 0, 0, 0 }, { propMaxLife, propMaxLife, propMaxLife } };
+	public static int[,] ArmorCP = { { 1, 0, 0 }, { 60, 90, 130 }, { 0, 0, 0 }, { propMaxLife, propMaxLife, propMaxLife } };
 
 	/// <summary>
 	/// Row 0 count, 1 price.

@@ -66,7 +66,6 @@ public class GameSoundController : MonoBehaviour
 
 		Messenger.AddListener("DrinkMedkitSound", DrinkMedkitSound);
 		Messenger.AddListener("MoneyTakeSound", MoneyTakeSound);
-		Messenger.AddListener("DrinkMedkitSound", DrinkMedkitSound);
 		Messenger.AddListener("SwitchShotSound", SwitchShotSound);
 		Messenger.AddListener("PlayGDie", PlayGDie);
 	}
@@ -148,12 +147,14 @@ public class GameSoundController : MonoBehaviour
 	
 	public void PlayGDie()
 	{
+		if (!GameData.isSound)
+			return;
+		
 		// A death event during a playing cry is dropped.
 		if (dieAudio.isPlaying)
 			return;
 		
-		// As with hjClips, the index runs 0 to Length-1 and dieClips must not be empty. No
-		// GameData.isSound check is made here.
+		// As with hjClips, the index runs 0 to Length-1 and dieClips must not be empty.
 		dieAudio.clip = dieClips[(int)Random.Range(0, dieClips.Length)];
 		dieAudio.Play();
 	}

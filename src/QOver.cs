@@ -299,7 +299,8 @@ public class QOver : MonoBehaviour
 			this.result[i].Play(true);
 		}
 		// The equipped armor and gloves each lose one life per match. When life reaches zero, one
-		// item is taken off the count. Row 0 holds the count and row 3 holds the life.
+		// item is taken off the count and the next starts with full life. Row 0 holds the count
+		// and row 3 holds the life.
 		int index = GameData.curSelectedProps[1];
 		if (GameData.ArmorCP[0, index] > 0)
 		{
@@ -307,6 +308,7 @@ public class QOver : MonoBehaviour
 			if (GameData.ArmorCP[3, index] <= 0)
 			{
 				GameData.ArmorCP[0, index]--;
+				GameData.ArmorCP[3, index] = GameData.propMaxLife;
 			}
 			GameData.savePropCount(1, index, GameData.ArmorCP[0, index], false);
 			GameData.savePropLife(1, index, GameData.ArmorCP[3, index]);
@@ -318,6 +320,7 @@ public class QOver : MonoBehaviour
 			if (GameData.GlovesCP[3, index] <= 0)
 			{
 				GameData.GlovesCP[0, index]--;
+				GameData.GlovesCP[3, index] = GameData.propMaxLife;
 			}
 			GameData.savePropCount(0, index, GameData.GlovesCP[0, index], false);
 			GameData.savePropLife(0, index, GameData.GlovesCP[3, index]);

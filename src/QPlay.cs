@@ -78,7 +78,7 @@ public class QPlay : MonoBehaviour
 
 	private float eggCoolTime = 60f;
 
-	private float eggCoolTime2 = 0.01f;
+	private float eggCoolTime2 = 1f / 60f;
 
 	public UISprite eggCool;
 
@@ -213,14 +213,14 @@ public class QPlay : MonoBehaviour
 		GameMode curMode = GameData.curMode;
 		if (curMode != GameMode.ZombieMode)
 		{
-			if (this.sjSlider.enabled)
+			if (this.sjSlider.gameObject.active)
 			{
 				this.sjSlider.gameObject.SetActiveRecursively(false);
 			}
 		}
 		else
 		{
-			if (!this.sjSlider.enabled)
+			if (!this.sjSlider.gameObject.active)
 			{
 				this.sjSlider.gameObject.SetActiveRecursively(true);
 			}
@@ -245,7 +245,7 @@ public class QPlay : MonoBehaviour
 			{
 				this.eggCool.gameObject.SetActiveRecursively(true);
 			}
-			// Fill is 1 − elapsed × 0.01, counted from the decoy throw.
+			// Fill is 1 − elapsed / 60, counted from the decoy throw.
 			this.eggCool.fillAmount = 1f - (Time.time - this.eggStartCoolTime) * this.eggCoolTime2;
 		}
 		else if (this.eggCool.gameObject.active)
@@ -619,7 +619,7 @@ public class QPlay : MonoBehaviour
 			break;
 		case GameMode.EliteMode:
 			this.killCount.text = string.Empty + EliteQModeManager.killedCount;
-			this.rounds.text = string.Empty + ZombieQModeManager.curWave;
+			this.rounds.text = string.Empty + EliteQModeManager.curWave;
 			break;
 		}
 		if (this.isJuji())

@@ -338,7 +338,7 @@ public class RuleTests
 		GameData.ArmorCP[0, 1] = 1;
 		GameData.ArmorCP[3, 1] = 1;
 		GameData.GlovesCP[0, 0] = 2;
-		GameData.GlovesCP[3, 0] = 3;
+		GameData.GlovesCP[3, 0] = 1;
 		GameData.saveRateCount(2);
 		Game.StartMatch(GameMode.CompetitiveMode);
 		QOver.bWin = false;
@@ -347,13 +347,15 @@ public class RuleTests
 		Assert.Equal(-0.8f, GameObject.FindGameObjectWithTag("Player").GetComponent<Player>().gunObject.transform.localPosition.y, 3);
 		Assert.Equal("failed", Scene.Find<UISprite>("Result").spriteName);
 		Assert.Equal(0, GameData.ArmorCP[0, 1]);
-		Assert.Equal(0, GameData.ArmorCP[3, 1]);
-		Assert.Equal(2, GameData.GlovesCP[0, 0]);
-		Assert.Equal(2, GameData.GlovesCP[3, 0]);
+		Assert.Equal(5, GameData.ArmorCP[3, 1]);
+		Assert.Equal(1, GameData.GlovesCP[0, 0]);
+		Assert.Equal(5, GameData.GlovesCP[3, 0]);
 		Assert.True(Game.Logged("Android: showRateGame"));
 		Game.Log.GetStringBuilder().Clear();
 		Messenger.Broadcast("ShowGameOver");
-		Assert.Equal(0, GameData.ArmorCP[3, 1]);
+		Assert.Equal(5, GameData.ArmorCP[3, 1]);
+		Assert.Equal(1, GameData.GlovesCP[0, 0]);
+		Assert.Equal(4, GameData.GlovesCP[3, 0]);
 		Assert.Equal(3, GameData.rateCount);
 		Assert.False(Game.Logged("Android: showRateGame"));
 	}
