@@ -84,7 +84,7 @@ public class GameSoundController : MonoBehaviour
                         {
                             // With int bounds Random.Range excludes the max, so 3 clips give index
                             // 0, 1 or 2. hjClips must hold at least one clip.
-                            hjAudio.clip = hjClips[(int)Random.Range(0, hjClips.Length)];
+                            hjAudio.clip = hjClips[Random.Range(0, hjClips.Length)];
                             hjAudio.Play();
                         }
                     }
@@ -155,7 +155,7 @@ public class GameSoundController : MonoBehaviour
 			return;
 		
 		// As with hjClips, the index runs 0 to Length-1 and dieClips must not be empty.
-		dieAudio.clip = dieClips[(int)Random.Range(0, dieClips.Length)];
+		dieAudio.clip = dieClips[Random.Range(0, dieClips.Length)];
 		dieAudio.Play();
 	}
 }

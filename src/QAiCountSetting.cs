@@ -36,8 +36,7 @@ public class QAiCountSetting : MonoBehaviour {
         {
             // Buttons are named "HardLevel1" to "HardLevel4"; a suffix that is not an integer
             // makes int.Parse throw. hardLevel is zero-based, so "HardLevel3" gives 2.
-            int temp = int.Parse(btnname.Replace("HardLevel", string.Empty));
-            hardLevel = temp-1;
+            hardLevel = int.Parse(btnname.Replace("HardLevel", string.Empty)) - 1;
 
             // Shows the selected background only for the chosen level and the unselected one for
             // the other three.

@@ -295,8 +295,7 @@ public class QCommon : MonoBehaviour {
     {
         if (pageObjArray.Count > 0)
         {
-            GameObject tempGs = (GameObject)pageObjArray[pageObjArray.Count - 1];
-            return tempGs;
+            return (GameObject)pageObjArray[pageObjArray.Count - 1];
         }
         return null;
     }

@@ -144,8 +144,7 @@ public class QOver : MonoBehaviour
 			this.finishObj.SetActiveRecursively(false);
 			this.failObj.SetActiveRecursively(true);
 		}
-		GameMode curMode = GameData.curMode;
-		switch (curMode)
+		switch (GameData.curMode)
 		{
 		case GameMode.CompetitiveMode:
 		case GameMode.SniperMode:
@@ -159,9 +158,8 @@ public class QOver : MonoBehaviour
 			// points.
 			GameData.saveCoinCount(GameData.coinCount + GangsterQModeManager.totalRewardCoins);
 			this.getScore.text = "Get Score:" + GangsterQModeManager.totalRewardCoins * 2;
-			curMode = GameData.curMode;
 			// Score slots per mode: competitive 0, zombie 1, elite 2, sniper 3, knife 4.
-			switch (curMode)
+			switch (GameData.curMode)
 			{
 			case GameMode.CompetitiveMode:
 				GameData.addScores(0, GangsterQModeManager.totalRewardCoins * 2);
@@ -190,7 +188,7 @@ public class QOver : MonoBehaviour
 			{
 				// Hit ratio picks the stars. 9 hits from 10 shots (0.9) gives three stars, 6 from
 				// 10 gives two, and 5 from 10 or fewer gives one.
-				float num = (float)GameData.shoothited / (float)GameData.shootCount;
+				float num = (float)GameData.shoothited / GameData.shootCount;
 				UnityEngine.Debug.Log(GameData.shoothited);
 				UnityEngine.Debug.Log(GameData.shootCount);
 				int num2 = 0;
@@ -265,8 +263,7 @@ public class QOver : MonoBehaviour
 		{
 			// On a loss the gun sinks 0.6 units over 2 seconds. Each call adds a new TweenPosition
 			// component to the gun.
-			GameObject gameObject = GameObject.FindGameObjectWithTag("Player");
-			GameObject gunObject = gameObject.GetComponent<Player>().gunObject;
+			GameObject gunObject = GameObject.FindGameObjectWithTag("Player").GetComponent<Player>().gunObject;
 			TweenPosition tweenPosition = gunObject.AddComponent<TweenPosition>();
 			tweenPosition.duration = 2f;
 			tweenPosition.from = gunObject.transform.localPosition;

@@ -144,9 +144,9 @@ public class QPlay : MonoBehaviour
 		this.showMapTime = Time.time;
 		// Columns 0 and 1 of mapWH are used as width and height, and column 3 as a vertical offset
 		// for the map centre.
-		Vector2 vector = new Vector2((float)GameData.mapWH[GameData.curMap - 1, 0], (float)GameData.mapWH[GameData.curMap - 1, 1]);
-		vector.x = (float)GameData.mapWH[GameData.curMap - 1, 0] * 0.5f;
-		vector.y = -((float)GameData.mapWH[GameData.curMap - 1, 1]) * 0.5f + (float)GameData.mapWH[GameData.curMap - 1, 3];
+		Vector2 vector = new Vector2(GameData.mapWH[GameData.curMap - 1, 0], GameData.mapWH[GameData.curMap - 1, 1]);
+		vector.x = GameData.mapWH[GameData.curMap - 1, 0] * 0.5f;
+		vector.y = -GameData.mapWH[GameData.curMap - 1, 1] * 0.5f + GameData.mapWH[GameData.curMap - 1, 3];
 		if (!this.player)
 		{
 			this.player = GameObject.FindGameObjectWithTag("Player").transform;
@@ -159,8 +159,8 @@ public class QPlay : MonoBehaviour
 		Vector2 vector3;
 		// For example, with a width of 200, a player 50 units from centre and an xDistance of 100,
 		// the marker moves 25 units.
-		vector3.x = vector2.x / (float)GameData.mapWH[GameData.curMap - 1, 0] * QPlay.xDistance;
-		vector3.y = vector2.y / (float)GameData.mapWH[GameData.curMap - 1, 1] * QPlay.yDistance;
+		vector3.x = vector2.x / GameData.mapWH[GameData.curMap - 1, 0] * QPlay.xDistance;
+		vector3.y = vector2.y / GameData.mapWH[GameData.curMap - 1, 1] * QPlay.yDistance;
 		Vector3 vector4;
 		vector4.x = QPlay.mapRBPos.x - vector3.x;
 		vector4.y = QPlay.mapRBPos.y - vector3.y;
@@ -210,8 +210,7 @@ public class QPlay : MonoBehaviour
 		{
 			this.SSColor(this.clipSS, GameData.gunsBulletsClip[GameData.curSelectedGun]);
 		}
-		GameMode curMode = GameData.curMode;
-		if (curMode != GameMode.ZombieMode)
+		if (GameData.curMode != GameMode.ZombieMode)
 		{
 			if (this.sjSlider.gameObject.active)
 			{
@@ -443,11 +442,9 @@ public class QPlay : MonoBehaviour
 			else
 			{
 				bool flag = false;
-				int[] mainGunIndex = QWES.mainGunIndex;
-				for (int i = 0; i < mainGunIndex.Length; i++)
+				for (int i = 0; i < QWES.mainGunIndex.Length; i++)
 				{
-					int num = mainGunIndex[i];
-					if (GameData.curSelectedGun == num)
+					if (GameData.curSelectedGun == QWES.mainGunIndex[i])
 					{
 						flag = true;
 					}
@@ -576,46 +573,27 @@ public class QPlay : MonoBehaviour
 		}
 		else
 		{
-			this.gunClip.text = string.Concat(new object[]
-			{
-				string.Empty,
-				GameData.gunBullets[GameData.curSelectedGun],
-				"/",
-				GameData.gunsBulletsClip[GameData.curSelectedGun]
-			});
+			this.gunClip.text = string.Empty + GameData.gunBullets[GameData.curSelectedGun] + "/" + GameData.gunsBulletsClip[GameData.curSelectedGun];
 		}
 		this.medicalCount.text = "X" + GameData.MedicalCP[0, 0];
 		this.coinsCount.text = string.Empty + GameData.coinCount;
 		this.eggCount.text = "X" + GameData.DecoyCP[0, 0];
 		// Life from 0 to 100 maps to a slider value from 0 to 1.
-		this.bloodValue.sliderValue = (float)Player.lifeValue * 0.01f;
+		this.bloodValue.sliderValue = Player.lifeValue * 0.01f;
 		this.gCount.text = "X" + GameData.GrenadeCP[0, GameData.curSelectedProps[3]];
-		GameMode curMode = GameData.curMode;
-		switch (curMode)
+		switch (GameData.curMode)
 		{
 		case GameMode.CompetitiveMode:
 		case GameMode.SniperMode:
 		case GameMode.KnifeMode:
-			this.killCount.text = string.Concat(new object[]
-			{
-				string.Empty,
-				GangsterQModeManager.killedCount,
-				"/",
-				GangsterQModeManager.gangstersCount
-			});
+			this.killCount.text = string.Empty + GangsterQModeManager.killedCount + "/" + GangsterQModeManager.gangstersCount;
 			this.rounds.text = string.Empty + GangsterQModeManager.curWave;
 			break;
 		case GameMode.ZombieMode:
-			this.killCount.text = string.Concat(new object[]
-			{
-				string.Empty,
-				ZombieQModeManager.killedCount,
-				"/",
-				ZombieQModeManager.zombiesCount
-			});
+			this.killCount.text = string.Empty + ZombieQModeManager.killedCount + "/" + ZombieQModeManager.zombiesCount;
 			this.rounds.text = string.Empty + ZombieQModeManager.curWave;
 			// Remaining fraction: 20 zombies with 5 killed gives 0.75.
-			this.leftSlider.sliderValue = (float)(ZombieQModeManager.zombiesCount - ZombieQModeManager.killedCount) / (float)ZombieQModeManager.zombiesCount;
+			this.leftSlider.sliderValue = (float)(ZombieQModeManager.zombiesCount - ZombieQModeManager.killedCount) / ZombieQModeManager.zombiesCount;
 			break;
 		case GameMode.EliteMode:
 			this.killCount.text = string.Empty + EliteQModeManager.killedCount;
@@ -663,11 +641,9 @@ public class QPlay : MonoBehaviour
 			this.playObj.SetActiveRecursively(true);
 			this.hideObj.SetActiveRecursively(false);
 			this.nohideObj.SetActiveRecursively(true);
-			GameObject[] array = this.maps;
-			for (int i = 0; i < array.Length; i++)
+			for (int i = 0; i < this.maps.Length; i++)
 			{
-				GameObject gameObject = array[i];
-				gameObject.SetActiveRecursively(false);
+				this.maps[i].SetActiveRecursively(false);
 			}
 			this.enemypoint.SetActiveRecursively(false);
 			if (GameData.curMode != GameMode.ZombieMode)
