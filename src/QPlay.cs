@@ -202,7 +202,7 @@ public class QPlay : MonoBehaviour
 		// independently.
 		this.SSColor3(this.medicalSS, GameData.MedicalCP[0, 0]);
 		this.SSColor2(this.eggSS, GameData.DecoyCP[0, 0]);
-		if (GameData.curSelectedGun == 20)
+		if (GameData.curSelectedGun == (int)GUNS.BOMB)
 		{
 			this.SSColor(this.gSS, GameData.GrenadeCP[0, GameData.curSelectedProps[3]]);
 		}
@@ -421,10 +421,10 @@ public class QPlay : MonoBehaviour
 			this.switchWTime = Time.time;
 			this.hideObj.SetActiveRecursively(false);
 			this.nohideObj.SetActiveRecursively(true);
-			// Index 20 is the slot that "GenageBtn" switches to. In sniper and knife modes
-			// switching alternates between 20 and the sub gun; in other modes it alternates
-			// between the main and sub guns.
-			if (GameData.curSelectedGun == 20)
+			// GUNS.BOMB is the slot that "GenageBtn" switches to. In sniper and knife modes
+			// switching alternates between the grenade and the sub gun; in other modes it
+			// alternates between the main and sub guns.
+			if (GameData.curSelectedGun == (int)GUNS.BOMB)
 			{
 				if (GameData.curMode == GameMode.SniperMode || GameData.curMode == GameMode.KnifeMode)
 				{
@@ -437,7 +437,7 @@ public class QPlay : MonoBehaviour
 			}
 			else if (GameData.curMode == GameMode.SniperMode || GameData.curMode == GameMode.KnifeMode)
 			{
-				Messenger<int>.Broadcast("switchWeapon", 20);
+				Messenger<int>.Broadcast("switchWeapon", (int)GUNS.BOMB);
 			}
 			else
 			{
@@ -462,7 +462,7 @@ public class QPlay : MonoBehaviour
 		}
 		else if ("ClipBtn".Equals(btnname))
 		{
-			if (GameData.curSelectedGun != 20)
+			if (GameData.curSelectedGun != (int)GUNS.BOMB)
 			{
 				// Buy returns the amount granted, and 0 means nothing was bought.
 				int num2 = GameData.Buy(5, GameData.gunsBulletsPrice[GameData.curSelectedGun]);
@@ -515,9 +515,9 @@ public class QPlay : MonoBehaviour
 		}
 		else if ("GenageBtn".Equals(btnname))
 		{
-			if (GameData.curSelectedGun != 20)
+			if (GameData.curSelectedGun != (int)GUNS.BOMB)
 			{
-				Messenger<int>.Broadcast("switchWeapon", 20);
+				Messenger<int>.Broadcast("switchWeapon", (int)GUNS.BOMB);
 				this.updatePlayData();
 			}
 			else
@@ -567,7 +567,7 @@ public class QPlay : MonoBehaviour
 
 	public void updatePlayData()
 	{
-		if (GameData.curSelectedGun == 20)
+		if (GameData.curSelectedGun == (int)GUNS.BOMB)
 		{
 			this.gunClip.text = string.Empty + 0;
 		}
@@ -676,7 +676,7 @@ public class QPlay : MonoBehaviour
 		// drag.
 		if (Mathf.Abs(this.preCameraFovSV - this.cameraFovS.sliderValue) >= 0.05f)
 		{
-			GameData.fov = this.cameraFovS.sliderValue * 37f + GameData.fovmin;
+			GameData.fov = this.cameraFovS.sliderValue * (GameData.fovmax - GameData.fovmin) + GameData.fovmin;
 			this.preCameraFovSV = this.cameraFovS.sliderValue;
 			Camera.mainCamera.fov = GameData.fov;
 		}
