@@ -34,10 +34,10 @@ public class AdjustGui : MonoBehaviour {
     void AdjustGuiTexture (GUITexture guiTexture) {
         Rect r = guiTexture.pixelInset;
 
-        bool isArmSucc = (guiTexture.name.StartsWith("Arm"));
+        bool isArm = (guiTexture.name.StartsWith("Arm"));
         // Square insets and textures whose name starts with "Arm" scale height by xScale so they
         // keep their shape; others stretch with yScale.
-        if (r.width == r.height || isArmSucc)
+        if (r.width == r.height || isArm)
         {
             r.height *= xScale;
         }

@@ -303,9 +303,9 @@ public class QCommon : MonoBehaviour {
     {
         if (pageObjArray.Count > 0)
         {
-            GameObject tempGs = (GameObject)pageObjArray[pageObjArray.Count - 1];
+            GameObject tempGo = (GameObject)pageObjArray[pageObjArray.Count - 1];
             pageObjArray.RemoveAt(pageObjArray.Count - 1);
-            return tempGs;
+            return tempGo;
         }
         return null;
 

@@ -188,36 +188,36 @@ public class QOver : MonoBehaviour
 			{
 				// Hit ratio picks the stars. 9 hits from 10 shots (0.9) gives three stars, 6 from
 				// 10 gives two, and 5 from 10 or fewer gives one.
-				float num = (float)GameData.shoothited / GameData.shootCount;
+				float hitRatio = (float)GameData.shoothited / GameData.shootCount;
 				UnityEngine.Debug.Log(GameData.shoothited);
 				UnityEngine.Debug.Log(GameData.shootCount);
-				int num2 = 0;
-				if (num > 0.8f)
+				int starCount = 0;
+				if (hitRatio > 0.8f)
 				{
-					num2 = 3;
+					starCount = 3;
 					this.stars[0].SetActiveRecursively(true);
 					this.stars[1].SetActiveRecursively(true);
 					this.stars[2].SetActiveRecursively(true);
 				}
-				else if (num <= 0.8f && num > 0.5f)
+				else if (hitRatio <= 0.8f && hitRatio > 0.5f)
 				{
-					num2 = 2;
+					starCount = 2;
 					this.stars[0].SetActiveRecursively(true);
 					this.stars[1].SetActiveRecursively(true);
 					this.stars[2].SetActiveRecursively(false);
 				}
 				else
 				{
-					num2 = 1;
+					starCount = 1;
 					this.stars[0].SetActiveRecursively(true);
 					this.stars[1].SetActiveRecursively(false);
 					this.stars[2].SetActiveRecursively(false);
 				}
 				int mapRank = GameData.getMapRank(GameData.curMap, QZombieLevel.curSelectLevel);
 				// The stored rank for a level is only ever raised, never lowered.
-				if (num2 > mapRank)
+				if (starCount > mapRank)
 				{
-					GameData.saveMapRank(GameData.curMap, QZombieLevel.curSelectLevel, num2);
+					GameData.saveMapRank(GameData.curMap, QZombieLevel.curSelectLevel, starCount);
 				}
 				// A won zombie level waits 3.5 seconds before the buttons are enabled; every other
 				// case waits 2.5 seconds.

@@ -46,11 +46,11 @@ public class QPlay : MonoBehaviour
 
 	public UISlicedSprite eggSS;
 
-	private float timeS;
+	private float gunBlinkTime;
 
-	private float timeS2;
+	private float eggBlinkTime;
 
-	private float timeS3;
+	private float medicalBlinkTime;
 
 	private float switchWTime;
 
@@ -78,7 +78,7 @@ public class QPlay : MonoBehaviour
 
 	private float eggCoolTime = 60f;
 
-	private float eggCoolTime2 = 1f / 60f;
+	private float eggCoolFillRate = 1f / 60f;
 
 	public UISprite eggCool;
 
@@ -86,7 +86,7 @@ public class QPlay : MonoBehaviour
 
 	public static float gCoolTime = 10f;
 
-	private float gCoolTime2 = 0.1f;
+	private float gCoolFillRate = 0.1f;
 
 	public UISprite gCool;
 
@@ -144,28 +144,28 @@ public class QPlay : MonoBehaviour
 		this.showMapTime = Time.time;
 		// Columns 0 and 1 of mapWH are used as width and height, and column 3 as a vertical offset
 		// for the map centre.
-		Vector2 vector = new Vector2(GameData.mapWH[GameData.curMap - 1, 0], GameData.mapWH[GameData.curMap - 1, 1]);
-		vector.x = GameData.mapWH[GameData.curMap - 1, 0] * 0.5f;
-		vector.y = -GameData.mapWH[GameData.curMap - 1, 1] * 0.5f + GameData.mapWH[GameData.curMap - 1, 3];
+		Vector2 mapCentre = new Vector2(GameData.mapWH[GameData.curMap - 1, 0], GameData.mapWH[GameData.curMap - 1, 1]);
+		mapCentre.x = GameData.mapWH[GameData.curMap - 1, 0] * 0.5f;
+		mapCentre.y = -GameData.mapWH[GameData.curMap - 1, 1] * 0.5f + GameData.mapWH[GameData.curMap - 1, 3];
 		if (!this.player)
 		{
 			this.player = GameObject.FindGameObjectWithTag("Player").transform;
 		}
 		Vector3 position = this.player.position;
-		Vector2 vector2;
+		Vector2 playerOffset;
 		// X is mirrored, and world z maps to marker y.
-		vector2.x = vector.x - position.x;
-		vector2.y = position.z - vector.y;
-		Vector2 vector3;
+		playerOffset.x = mapCentre.x - position.x;
+		playerOffset.y = position.z - mapCentre.y;
+		Vector2 markerOffset;
 		// For example, with a width of 200, a player 50 units from centre and an xDistance of 100,
 		// the marker moves 25 units.
-		vector3.x = vector2.x / GameData.mapWH[GameData.curMap - 1, 0] * QPlay.xDistance;
-		vector3.y = vector2.y / GameData.mapWH[GameData.curMap - 1, 1] * QPlay.yDistance;
-		Vector3 vector4;
-		vector4.x = QPlay.mapRBPos.x - vector3.x;
-		vector4.y = QPlay.mapRBPos.y - vector3.y;
-		vector4.z = this.playerpoint.transform.localPosition.z;
-		this.playerpoint.transform.localPosition = vector4;
+		markerOffset.x = playerOffset.x / GameData.mapWH[GameData.curMap - 1, 0] * QPlay.xDistance;
+		markerOffset.y = playerOffset.y / GameData.mapWH[GameData.curMap - 1, 1] * QPlay.yDistance;
+		Vector3 markerPos;
+		markerPos.x = QPlay.mapRBPos.x - markerOffset.x;
+		markerPos.y = QPlay.mapRBPos.y - markerOffset.y;
+		markerPos.z = this.playerpoint.transform.localPosition.z;
+		this.playerpoint.transform.localPosition = markerPos;
 		Vector3 eulerAngles = this.player.eulerAngles;
 		// Player yaw becomes the marker's roll, so it points where the player faces.
 		eulerAngles.z = -eulerAngles.y;
@@ -200,15 +200,15 @@ public class QPlay : MonoBehaviour
 		}
 		// Three copies of the blink logic, each with its own timer, so the icons blink
 		// independently.
-		this.SSColor3(this.medicalSS, GameData.MedicalCP[0, 0]);
-		this.SSColor2(this.eggSS, GameData.DecoyCP[0, 0]);
+		this.SSColorMedical(this.medicalSS, GameData.MedicalCP[0, 0]);
+		this.SSColorEgg(this.eggSS, GameData.DecoyCP[0, 0]);
 		if (GameData.curSelectedGun == (int)GUNS.BOMB)
 		{
-			this.SSColor(this.gSS, GameData.GrenadeCP[0, GameData.curSelectedProps[3]]);
+			this.SSColorGun(this.gSS, GameData.GrenadeCP[0, GameData.curSelectedProps[3]]);
 		}
 		else
 		{
-			this.SSColor(this.clipSS, GameData.gunsBulletsClip[GameData.curSelectedGun]);
+			this.SSColorGun(this.clipSS, GameData.gunsBulletsClip[GameData.curSelectedGun]);
 		}
 		if (GameData.curMode != GameMode.ZombieMode)
 		{
@@ -232,7 +232,7 @@ public class QPlay : MonoBehaviour
 				this.gCool.gameObject.SetActiveRecursively(true);
 			}
 			// Fill is 1 − elapsed × 0.1. With a 10 second cooldown, 4 seconds elapsed gives 0.6.
-			this.gCool.fillAmount = 1f - (Time.time - QPlay.gStartCoolTime) * this.gCoolTime2;
+			this.gCool.fillAmount = 1f - (Time.time - QPlay.gStartCoolTime) * this.gCoolFillRate;
 		}
 		else if (this.gCool.gameObject.active)
 		{
@@ -245,7 +245,7 @@ public class QPlay : MonoBehaviour
 				this.eggCool.gameObject.SetActiveRecursively(true);
 			}
 			// Fill is 1 − elapsed / 60, counted from the decoy throw.
-			this.eggCool.fillAmount = 1f - (Time.time - this.eggStartCoolTime) * this.eggCoolTime2;
+			this.eggCool.fillAmount = 1f - (Time.time - this.eggStartCoolTime) * this.eggCoolFillRate;
 		}
 		else if (this.eggCool.gameObject.active)
 		{
@@ -257,13 +257,13 @@ public class QPlay : MonoBehaviour
 	/// With count zero or below, the sprite toggles between white and red every 0.5 seconds. Once
 	/// stock returns it is set back to white, but only if it has ever blinked (timer not zero).
 	/// </summary>
-	public void SSColor3(UISlicedSprite ss, int count)
+	public void SSColorMedical(UISlicedSprite ss, int count)
 	{
 		if (count <= 0)
 		{
-			if (Time.time - this.timeS3 > 0.5f)
+			if (Time.time - this.medicalBlinkTime > 0.5f)
 			{
-				this.timeS3 = Time.time;
+				this.medicalBlinkTime = Time.time;
 				if (ss.color == Color.white)
 				{
 					ss.color = Color.red;
@@ -274,19 +274,19 @@ public class QPlay : MonoBehaviour
 				}
 			}
 		}
-		else if (this.timeS3 != 0f)
+		else if (this.medicalBlinkTime != 0f)
 		{
 			ss.color = Color.white;
 		}
 	}
 
-	public void SSColor2(UISlicedSprite ss, int count)
+	public void SSColorEgg(UISlicedSprite ss, int count)
 	{
 		if (count <= 0)
 		{
-			if (Time.time - this.timeS2 > 0.5f)
+			if (Time.time - this.eggBlinkTime > 0.5f)
 			{
-				this.timeS2 = Time.time;
+				this.eggBlinkTime = Time.time;
 				if (ss.color == Color.white)
 				{
 					ss.color = Color.red;
@@ -297,19 +297,19 @@ public class QPlay : MonoBehaviour
 				}
 			}
 		}
-		else if (this.timeS2 != 0f)
+		else if (this.eggBlinkTime != 0f)
 		{
 			ss.color = Color.white;
 		}
 	}
 
-	public void SSColor(UISlicedSprite ss, int count)
+	public void SSColorGun(UISlicedSprite ss, int count)
 	{
 		if (count <= 0)
 		{
-			if (Time.time - this.timeS > 0.5f)
+			if (Time.time - this.gunBlinkTime > 0.5f)
 			{
-				this.timeS = Time.time;
+				this.gunBlinkTime = Time.time;
 				if (ss.color == Color.white)
 				{
 					ss.color = Color.red;
@@ -320,7 +320,7 @@ public class QPlay : MonoBehaviour
 				}
 			}
 		}
-		else if (this.timeS != 0f)
+		else if (this.gunBlinkTime != 0f)
 		{
 			ss.color = Color.white;
 		}
@@ -342,16 +342,16 @@ public class QPlay : MonoBehaviour
 		else if ("SlightBtn".Equals(btnname))
 		{
 			Player.bPressedSightBtn = true;
-			bool flag = false;
+			bool isSniper = false;
 			// The gun counts as a sniper if its index appears in QWES.wpSniperIndex.
 			for (int i = 0; i < QWES.wpSniperIndex.Length; i++)
 			{
 				if (GameData.curSelectedGun == QWES.wpSniperIndex[i])
 				{
-					flag = true;
+					isSniper = true;
 				}
 			}
-			if (flag)
+			if (isSniper)
 			{
 				if (Player.bSight)
 				{
@@ -441,15 +441,15 @@ public class QPlay : MonoBehaviour
 			}
 			else
 			{
-				bool flag = false;
+				bool isMainGun = false;
 				for (int i = 0; i < QWES.mainGunIndex.Length; i++)
 				{
 					if (GameData.curSelectedGun == QWES.mainGunIndex[i])
 					{
-						flag = true;
+						isMainGun = true;
 					}
 				}
-				if (flag)
+				if (isMainGun)
 				{
 					Messenger<int>.Broadcast("switchWeapon", GameData.curSelectedSubGun);
 				}
@@ -465,20 +465,20 @@ public class QPlay : MonoBehaviour
 			if (GameData.curSelectedGun != (int)GUNS.BOMB)
 			{
 				// Buy returns the amount granted, and 0 means nothing was bought.
-				int num2 = GameData.Buy(5, GameData.gunsBulletsPrice[GameData.curSelectedGun]);
-				if (num2 != 0)
+				int clips = GameData.Buy(5, GameData.gunsBulletsPrice[GameData.curSelectedGun]);
+				if (clips != 0)
 				{
-					GameData.saveGunBulletsClip(GameData.curSelectedGun, GameData.gunsBulletsClip[GameData.curSelectedGun] + num2);
+					GameData.saveGunBulletsClip(GameData.curSelectedGun, GameData.gunsBulletsClip[GameData.curSelectedGun] + clips);
 					this.updatePlayData();
 				}
 			}
 			else
 			{
-				int num3 = GameData.curSelectedProps[3];
-				int num4 = GameData.Buy(5, GameData.GrenadeCP[1, num3]);
-				if (num4 != 0)
+				int grenade = GameData.curSelectedProps[3];
+				int grenades = GameData.Buy(5, GameData.GrenadeCP[1, grenade]);
+				if (grenades != 0)
 				{
-					GameData.savePropCount(3, num3, GameData.GrenadeCP[0, num3] + num4, true);
+					GameData.savePropCount(3, grenade, GameData.GrenadeCP[0, grenade] + grenades, true);
 					this.updatePlayData();
 				}
 			}
@@ -505,10 +505,10 @@ public class QPlay : MonoBehaviour
 			}
 			else
 			{
-				int num5 = GameData.Buy(5, GameData.MedicalCP[1, 0]);
-				if (num5 != 0)
+				int medkits = GameData.Buy(5, GameData.MedicalCP[1, 0]);
+				if (medkits != 0)
 				{
-					GameData.savePropCount(2, 0, GameData.MedicalCP[0, 0] + num5, true);
+					GameData.savePropCount(2, 0, GameData.MedicalCP[0, 0] + medkits, true);
 				}
 			}
 			this.updatePlayData();
@@ -522,11 +522,11 @@ public class QPlay : MonoBehaviour
 			}
 			else
 			{
-				int num6 = GameData.curSelectedProps[3];
-				int num7 = GameData.Buy(5, GameData.GrenadeCP[1, num6]);
-				if (num7 != 0)
+				int grenade = GameData.curSelectedProps[3];
+				int grenades = GameData.Buy(5, GameData.GrenadeCP[1, grenade]);
+				if (grenades != 0)
 				{
-					GameData.savePropCount(3, num6, GameData.GrenadeCP[0, num6] + num7, true);
+					GameData.savePropCount(3, grenade, GameData.GrenadeCP[0, grenade] + grenades, true);
 					this.updatePlayData();
 				}
 			}
@@ -535,10 +535,10 @@ public class QPlay : MonoBehaviour
 		{
 			if (GameData.DecoyCP[0, 0] <= 0)
 			{
-				int num8 = GameData.Buy(5, GameData.DecoyCP[1, 0]);
-				if (num8 != 0)
+				int decoys = GameData.Buy(5, GameData.DecoyCP[1, 0]);
+				if (decoys != 0)
 				{
-					GameData.savePropCount(4, 0, GameData.DecoyCP[0, 0] + num8, true);
+					GameData.savePropCount(4, 0, GameData.DecoyCP[0, 0] + decoys, true);
 					this.updatePlayData();
 				}
 			}
@@ -556,8 +556,8 @@ public class QPlay : MonoBehaviour
 					// Pitch and roll are zeroed, so the decoy flies level along the player's
 					// heading.
 					eulerAngles.z = (eulerAngles.x = 0f);
-					GameObject gameObject = UnityEngine.Object.Instantiate(this.egg, GameSniper.playerController.position, Quaternion.Euler(eulerAngles.x, eulerAngles.y, eulerAngles.z)) as GameObject;
-					gameObject.rigidbody.AddForce(gameObject.transform.forward * 2500f);
+					GameObject decoy = UnityEngine.Object.Instantiate(this.egg, GameSniper.playerController.position, Quaternion.Euler(eulerAngles.x, eulerAngles.y, eulerAngles.z)) as GameObject;
+					decoy.rigidbody.AddForce(decoy.transform.forward * 2500f);
 					GameData.savePropCount(4, 0, --GameData.DecoyCP[0, 0], true);
 					this.updatePlayData();
 				}
@@ -600,7 +600,7 @@ public class QPlay : MonoBehaviour
 			this.rounds.text = string.Empty + EliteQModeManager.curWave;
 			break;
 		}
-		if (this.isJuji())
+		if (this.isSniperGun())
 		{
 			this.snperIcon.SetActiveRecursively(true);
 		}
@@ -650,7 +650,7 @@ public class QPlay : MonoBehaviour
 			{
 				this.eggObj.SetActiveRecursively(false);
 			}
-			this.recommandNextGun();
+			this.recommendNextGun();
 			// The guide shows for the first three matches and hides after 6 seconds.
 			if (GameData.showYdCount < 3)
 			{
@@ -682,11 +682,11 @@ public class QPlay : MonoBehaviour
 		}
 	}
 
-	private void recommandNextGun()
+	private void recommendNextGun()
 	{
 	}
 
-	private bool isJuji()
+	private bool isSniperGun()
 	{
 		bool result = false;
 		for (int i = 0; i < QWES.wpSniperIndex.Length; i++)

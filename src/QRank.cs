@@ -57,20 +57,20 @@ public class QRank : MonoBehaviour {
 		case "ACHVRank":
 				// Takes the highest of the five best scores, e.g. {120, 300, 80, 0, 45} gives 300,
 				// truncated to int when sent.
-				float sum = GameData.scores[0];
-			if(sum < GameData.scores[1]){
-				sum = GameData.scores[1];
+				float maxScore = GameData.scores[0];
+			if(maxScore < GameData.scores[1]){
+				maxScore = GameData.scores[1];
 			}
-			if(sum < GameData.scores[2]){
-				sum = GameData.scores[2];
+			if(maxScore < GameData.scores[2]){
+				maxScore = GameData.scores[2];
 			}
-			if(sum < GameData.scores[3]){
-				sum = GameData.scores[3];
+			if(maxScore < GameData.scores[3]){
+				maxScore = GameData.scores[3];
 			}
-			if(sum < GameData.scores[4]){
-				sum = GameData.scores[4];
+			if(maxScore < GameData.scores[4]){
+				maxScore = GameData.scores[4];
 			}
-				U3dCallAndroid.ShowAchievementsRequested((int)sum);
+				U3dCallAndroid.ShowAchievementsRequested((int)maxScore);
 			break;
 		}
 	}
