@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// One test for each job in the job list, through the example's scene.
+/// One test for each job the scripts do, through the example's scene.
 /// </summary>
 public class JobTests
 {
