@@ -342,16 +342,8 @@ public class QPlay : MonoBehaviour
 		else if ("SlightBtn".Equals(btnname))
 		{
 			Player.bPressedSightBtn = true;
-			bool isSniper = false;
 			// The gun counts as a sniper if its index appears in QWES.wpSniperIndex.
-			for (int i = 0; i < QWES.wpSniperIndex.Length; i++)
-			{
-				if (GameData.curSelectedGun == QWES.wpSniperIndex[i])
-				{
-					isSniper = true;
-				}
-			}
-			if (isSniper)
+			if (this.isSniperGun())
 			{
 				if (Player.bSight)
 				{
